@@ -65,6 +65,7 @@ public class GameManager
             if (instance == null)
             {
                 instance = new GameManager();
+                instance.Start();
             }
 
             return instance;
@@ -75,9 +76,8 @@ public class GameManager
     {
         Instance.level = PlayerPrefs.GetInt("level");
         Instance.pool = PlayerPrefs.GetInt("pool");
-        // PlayerPrefs.GetInt returns 0 for a missing key, so on a fresh install health would read
-        // 0 instead of its default of 1.
-        Instance.health = PlayerPrefs.GetInt("health");
+        // A fresh install has no saved health, so it reads the default of 1.
+        Instance.health = PlayerPrefs.GetInt("health", 1);
 
     }
 }

@@ -11,8 +11,8 @@ public class levelselect : MonoBehaviour
 		Camera.main.aspect = 1.5f;
 		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.POSITION_TOP);
 		
-		// Highest unlocked level. GetInt returns 0 when unset, so no button is enabled then.
-		GameManager.Instance.level=PlayerPrefs.GetInt("level");
+		// Highest unlocked level. A fresh install reads level 1, so its first button is enabled.
+		GameManager.Instance.level=PlayerPrefs.GetInt("level",1);
 		
 		for(int i=1;i<=GameManager.Instance.level;i++){
 			GameObject.Find("Button"+i).GetComponent<Button>().enabled=true;
@@ -33,8 +33,8 @@ public class levelselect : MonoBehaviour
 	{
 	}
 	/// <summary>
-	/// Five levels per pool: pool is (val-1)/5, so val 8 gives pool 1. Levels 21..25 load lastScene
-	/// directly, not LoadingScene. Values outside 1..25 do nothing.
+	/// Five levels per pool: pool is (val-1)/5, so val 8 gives pool 1. Every level loads the race
+	/// through LoadingScene. Values outside 1..25 do nothing.
 	/// </summary>
 	public void btn_click(int val)
 	{   
@@ -69,7 +69,8 @@ public class levelselect : MonoBehaviour
 			GameManager.Instance.pool=4;
 			GameManager.Instance.level=value;
 			PlayerPrefs.SetInt("pool",GameManager.Instance.pool);
-			Application.LoadLevel ("lastScene");
+			LoadingScene.SceneNumber = 9;
+			Application.LoadLevel ("LoadingScene");
 		}
 	}
 	IEnumerator nextScene()

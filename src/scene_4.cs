@@ -16,6 +16,7 @@ public class scene_4 : MonoBehaviour
     bool x, y, a, b, c, d, e;
 
     public int count;
+    int arm_count;
 // Use this for initialization
 void Start()
     {
@@ -169,6 +170,7 @@ void Start()
         iTween.RotateBy(GameObject.Find("brush_1"), iTween.Hash("z", 180, "easetype", iTween.EaseType.linear, "speed", 1000));
         GameObject.Find("arm1_on").GetComponent<Button>().enabled = false;
         GameObject.Find("arm1_on").GetComponent<Image>().color = new Color(0.31f, 0.31f, 0.31f, 1);
+        arm_done();
     }
 
     public void arm_2_pressed()
@@ -179,6 +181,7 @@ void Start()
         iTween.RotateBy(GameObject.Find("brush_2"), iTween.Hash("z", 180, "easetype", iTween.EaseType.linear, "speed", 1000));
         GameObject.Find("arm2_on").GetComponent<Button>().enabled = false;
         GameObject.Find("arm2_on").GetComponent<Image>().color = new Color(0.31f, 0.31f, 0.31f, 1);
+        arm_done();
     }
 
 
@@ -190,5 +193,26 @@ void Start()
         iTween.RotateBy(GameObject.Find("brush_3"), iTween.Hash("z", 180, "easetype", iTween.EaseType.linear, "speed", 1000));
         GameObject.Find("arm3_on").GetComponent<Button>().enabled = false;
         GameObject.Find("arm3_on").GetComponent<Image>().color = new Color(0.31f, 0.31f, 0.31f, 1);
+        arm_done();
+    }
+
+    // Once all three arms have brushed, the station ends: brushes and shower stop, the arm buttons
+    // are ready again and the lever is given back.
+    void arm_done()
+    {
+        arm_count++;
+        if (arm_count < 3)
+            return;
+        arm_count = 0;
+        for (int g = 1; g < 4; g++)
+        {
+            GameObject.Find("rub_brush_arm_" + g).GetComponent<Animator>().enabled = false;
+            GameObject.Find("arm" + g + "_on").GetComponent<Button>().enabled = true;
+            GameObject.Find("arm" + g + "_on").GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        }
+        GameObject.Find("shower_particle").GetComponent<ParticleSystem>().Stop();
+        GameObject.Find("Having A Shower-SoundBible.com-1134591463-1 (1)").GetComponent<AudioSource>().Stop();
+        black_image.SetActive(true);
+        lever_up.GetComponent<Button>().enabled = true;
     }
 }

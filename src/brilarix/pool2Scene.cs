@@ -19,6 +19,15 @@ namespace brilarix
 	}
 	
 	
+	public void wait_sec()
+	{
+		Config.Animator_fun("char1",true);
+		Config.Animator_fun("char2",true);
+		GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag2", true);
+		GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag2", true);
+		StartCoroutine("wait_fun");
+	}
+	
 	// Update is called once per frame
 	void Update () 
 	{
@@ -54,6 +63,12 @@ namespace brilarix
 		iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",16.3f,"islocal",true,"speed",1.7f ,"easetype",iTween.EaseType.linear,"OnComplete" ,"funcomplete2" ,"onCompleteTarget",gameObject));
 		GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag", true);
 
+	}
+	public void funcomplete2()
+	{
+		Config.BoxCollider_fun("charcontrol2",true);
+		iTween.Stop(GameObject.Find("char2"));
+		GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag", false);
 	}
 	
 
