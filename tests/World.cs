@@ -53,4 +53,45 @@ static class World
 	}
 
 	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+	/// <summary>Sets a field, private or static (target a Type), as the scene or a fresh run would.</summary>
+	public static void Set(object target, string field, object value)
+	{
+		Type type = target as Type ?? target.GetType();
+		type.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
+			.SetValue(target is Type ? null : target, value);
+	}
+
+	/// <summary>Runs frames until done holds, for at most the given game time.</summary>
+	public static bool RunUntil(Func<bool> done, float seconds = 30f)
+	{
+		for (int i = 0; i < seconds * 60f && !done(); i++) Host.Frame();
+		return done();
+	}
+
+	/// <summary>Two objects meet: each is sent OnTriggerEnter with the other's collider.</summary>
+	public static void Trigger(GameObject a, GameObject b)
+	{
+		a.SendMessage("OnTriggerEnter", b.GetComponent<Collider>());
+		b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>());
+	}
+
+	/// <summary>The parts every conveyor scene looks up; the line starts at x -20.</summary>
+	public static void Line()
+	{
+		Make("line").transform.position = new Vector3(-20f, 0f, 0f);
+		foreach (string name in new[] { "banner", "nxt_btn", "skip_btn" }) Make(name);
+		MakeMany("bolt_", 1, 18, typeof(Animator));
+		foreach (string name in new[] { "click_4 (1)", "click_5 (1)", "conveyer-belt (1)" }) Make(name, typeof(AudioSource));
+		foreach (string name in new[] { "Hit_03", "effectsPartical", "Spiral_02.1.2 Fairydust" }) Make(name, typeof(ParticleSystem));
+		Make("on", typeof(UnityEngine.UI.Button), typeof(UnityEngine.UI.Image));
+	}
+
+	/// <summary>Lever up until the line stops at the next station, then lever down.</summary>
+	public static void ToStation(MonoBehaviour scene, GameObject black_image)
+	{
+		scene.gameObject.SendMessage("lever_Up_pressed");
+		Assert.True(RunUntil(() => black_image.activeSelf));
+		scene.gameObject.SendMessage("lever_down_pressed");
+	}
 }
