@@ -27,12 +27,8 @@ public class FactoryTests
 	{
 		line.gameObject.SendMessage("lever_Up_pressed");
 		Assert.True(World.RunUntil(() => GameObject.Find("nxt_btn").transform.position.x > 3.99f, 40f));
-		line.gameObject.SendMessage(next);
-		Host.Run(1.1f);
-		Assert.Equal(new[] { "LoadingScene", loads }, World.loaded);
+		World.Leaves(() => line.gameObject.SendMessage(next), 1.1f, loads);
 	}
-
-	static float X(string name) => GameObject.Find(name).transform.position.x;
 
 	[Fact]
 	public void TitleClearsProgressAnimatesAndLoadsSceneOneThroughLoadingScene()
@@ -162,21 +158,19 @@ public class FactoryTests
 		drive.button_press();
 		Host.Run(0.5f);
 		drive.button_release();
-		float stopped = X("bg");
+		float stopped = World.X("bg");
 		Assert.Equal(-2f, stopped, 1);
 		Host.Run(1f);
-		Assert.Equal(stopped, X("bg"));
+		Assert.Equal(stopped, World.X("bg"));
 		drive.button_press();
 		Host.Run(1f);
-		Assert.Equal(-4.5f, X("bg"), 2);
+		Assert.Equal(-4.5f, World.X("bg"), 2);
 		Assert.Null(GameObject.Find("Button"));
 		Host.Run(2f);
-		Assert.True(X("truck") > 7f);
-		Assert.Equal(4f, X("nxt_btn"), 2);
+		Assert.True(World.X("truck") > 7f);
+		Assert.Equal(4f, World.X("nxt_btn"), 2);
 
-		drive.scene_2_next();
-		Host.Run(1.1f);
-		Assert.Equal(new[] { "LoadingScene", "#3" }, World.loaded);
+		World.Leaves(drive.scene_2_next, 1.1f, "#3");
 	}
 
 	[Fact]
@@ -193,7 +187,7 @@ public class FactoryTests
 		{
 			World.ToStation(line, black);
 			Assert.Equal(station, line.count);
-			Assert.Equal(station > 3 ? 3.4f : 0f, X("skip_btn"), 2);
+			Assert.Equal(station > 3 ? 3.4f : 0f, World.X("skip_btn"), 2);
 			Assert.False(up.enabled);
 			Host.Run(1.1f);
 			line.on_btn_pressed();
@@ -254,7 +248,7 @@ public class FactoryTests
 		for (int station = 1; station <= 3; station++)
 		{
 			World.ToStation(line, black);
-			Assert.Equal(station > 2 ? 3.4f : 0f, X("skip_btn"), 2);
+			Assert.Equal(station > 2 ? 3.4f : 0f, World.X("skip_btn"), 2);
 			Host.Run(1.1f);
 			line.on_btn_pressed();
 			Host.Run(0.6f);
@@ -286,7 +280,7 @@ public class FactoryTests
 		{
 			World.ToStation(line, black);
 			Assert.Equal(cob, line.count);
-			Assert.Equal(cob > 3 ? 3.4f : 0f, X("skip_btn"), 2);
+			Assert.Equal(cob > 3 ? 3.4f : 0f, World.X("skip_btn"), 2);
 			Host.Run(1.1f);
 			line.on_btn_pressed();
 			Assert.True(World.RunUntil(() => World.Get<Button>("arm_on").enabled, 8f));
@@ -341,11 +335,9 @@ public class FactoryTests
 			machine.valve_2_pressed();
 			Assert.True(World.RunUntil(() => b[7].enabled, 8f));
 			Assert.False(cup.activeSelf);
-			Assert.Equal(n == 4 ? 4f : 0f, X("nxt_btn"), 2);
+			Assert.Equal(n == 4 ? 4f : 0f, World.X("nxt_btn"), 2);
 		}
-		machine.scene_7_next();
-		Host.Run(1.1f);
-		Assert.Equal(new[] { "LoadingScene", "#8" }, World.loaded);
+		World.Leaves(machine.scene_7_next, 1.1f, "#8");
 	}
 
 	[Fact]
@@ -364,9 +356,9 @@ public class FactoryTests
 		line.lever_Up_pressed();
 		Host.Run(0.5f);
 		line.lever_down_pressed();
-		float paused = X("line");
+		float paused = World.X("line");
 		Host.Run(1f);
-		Assert.Equal(paused, X("line"));
+		Assert.Equal(paused, World.X("line"));
 		line.hand_1.SetActive(false);
 		for (int station = 1; station <= 2; station++)
 		{

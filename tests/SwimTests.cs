@@ -47,15 +47,6 @@ public class SwimTests
 		return item;
 	}
 
-	static void Leaves(System.Action next, string loads)
-	{
-		next();
-		Host.Run(3.1f);
-		Assert.Equal(new[] { "LoadingScene", loads }, World.loaded);
-	}
-
-	static float X(string name) => GameObject.Find(name).transform.position.x;
-
 	[Fact]
 	public void LevelSelectEnablesSavedLevelsAndLoadsTheRace()
 	{
@@ -156,14 +147,14 @@ public class SwimTests
 			else player.move_next2();
 			Host.Run(0.65f);
 		}
-		Assert.Equal(19f, X("char1"), 2);
+		Assert.Equal(19f, World.X("char1"), 2);
 		Assert.Equal(19f, Camera.main.transform.position.x, 2);
 		Assert.Null(GameObject.Find("btnimg1"));
 		World.Trigger(GameObject.Find("finishline"), GameObject.Find("charcontrol"));
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
 
 		Assert.True(World.RunUntil(() => World.Get<BoxCollider>("charcontrol2").enabled, 20f));
-		Assert.Equal(16.92f, X("char2"), 2);
+		Assert.Equal(16.92f, World.X("char2"), 2);
 		World.Trigger(GameObject.Find("finishline"), GameObject.Find("charcontrol2"));
 		Assert.Equal(new List<int> { 2, 3 }, GameManager.Instance.listofcount);
 		Host.Frame();
@@ -193,10 +184,10 @@ public class SwimTests
 		Host.Run(0.7f);
 		player.move_next();
 		Host.Run(0.7f);
-		Assert.Equal(1.8f, X("char1"), 2);
+		Assert.Equal(1.8f, World.X("char1"), 2);
 		player.move_next2();
 		Host.Run(0.7f);
-		Assert.Equal(3.6f, X("char1"), 2);
+		Assert.Equal(3.6f, World.X("char1"), 2);
 	}
 
 	[Fact]
@@ -244,12 +235,12 @@ public class SwimTests
 			pool.movenext();
 			Host.Run(0.7f);
 		}
-		Assert.InRange(X("char1"), 17.8f, 17.9f);
+		Assert.InRange(World.X("char1"), 17.8f, 17.9f);
 		Assert.False(Camera.main.GetComponent<cameramove>().enabled);
 		Assert.True(Camera.main.transform.position.x < 17f);
 		Assert.True(World.Get<BoxCollider>("charcontrol").enabled);
 		Assert.True(World.RunUntil(() => World.Get<BoxCollider>("charcontrol2").enabled, 10f));
-		Assert.Equal(17f, X("char2"), 2);
+		Assert.Equal(17f, World.X("char2"), 2);
 	}
 
 	[Fact]
@@ -268,7 +259,7 @@ public class SwimTests
 		Assert.True(World.RunUntil(() => World.Get<BoxCollider>("charcontrol2").enabled, 12f));
 		Assert.False(World.Get<Animator>("charcontrol2").GetBool("flag"));
 		Host.Run(1f);
-		Assert.Equal(16.3f, X("char2"), 2);
+		Assert.Equal(16.3f, World.X("char2"), 2);
 	}
 
 	[Fact]
@@ -286,13 +277,13 @@ public class SwimTests
 		swim.move_forward();
 		Host.Run(2f);
 		swim.stop();
-		float stopped = X("jumpObjectchar");
+		float stopped = World.X("jumpObjectchar");
 		Host.Run(1f);
-		Assert.Equal(stopped, X("jumpObjectchar"));
+		Assert.Equal(stopped, World.X("jumpObjectchar"));
 		Assert.False(World.Get<Animator>("charcontrol").GetBool("flag"));
 		swim.move_forward();
 		Assert.True(World.RunUntil(() => GameObject.Find("nextbtn") == null, 30f));
-		Assert.Equal(29.27f, X("jumpObjectchar"), 2);
+		Assert.Equal(29.27f, World.X("jumpObjectchar"), 2);
 		Assert.Null(Camera.main.GetComponent<cameramove>());
 		Assert.True(World.RunUntil(() => !World.Get<Animator>("charcontrol2").GetBool("flag"), 5f));
 	}
@@ -365,7 +356,7 @@ public class SwimTests
 		Assert.Null(GameObject.Find("onbtn"));
 		Assert.True(World.RunUntil(() => GameObject.Find("glassObject") == null, 6f));
 		Assert.Equal(3, PlayerPrefs.GetInt("health"));
-		Leaves(drink.nxtbtn, "#2");
+		World.Leaves(drink.nxtbtn, 3.1f, "#2");
 	}
 
 	static void Wash(GameObject tool, IEnumerable<string> spots, string next)
@@ -437,7 +428,7 @@ public class SwimTests
 		Host.Run(1.1f);
 		Assert.Null(GameObject.Find("blour"));
 		Assert.Equal(3, GameManager.Instance.health);
-		Leaves(spa.nxtbtn, "#2");
+		World.Leaves(spa.nxtbtn, 3.1f, "#2");
 	}
 
 	[Fact]
@@ -489,6 +480,6 @@ public class SwimTests
 		}
 		Assert.False(World.Get<SpriteRenderer>("broke3").enabled);
 		Assert.True(World.RunUntil(() => !obj.activeSelf, 3f));
-		Leaves(repair.nxtbtn, "#2");
+		World.Leaves(repair.nxtbtn, 3.1f, "#2");
 	}
 }

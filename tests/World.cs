@@ -54,6 +54,16 @@ static class World
 
 	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
+	public static float X(string name) => GameObject.Find(name).transform.position.x;
+
+	/// <summary>Presses a next button; after the wait, LoadingScene loads the given scene.</summary>
+	public static void Leaves(Action next, float wait, string loads)
+	{
+		next();
+		Host.Run(wait);
+		Assert.Equal(new[] { "LoadingScene", loads }, loaded);
+	}
+
 	/// <summary>Sets a field, private or static (target a Type), as the scene or a fresh run would.</summary>
 	public static void Set(object target, string field, object value)
 	{
