@@ -176,6 +176,30 @@ public class SwimTests
 	}
 
 	[Fact]
+	public void WinningNeverLowersTheSavedLevelNorPassesLevel25()
+	{
+		foreach ((int played, int saved) in new[] { (4, 9), (25, 25) })
+		{
+			Race(2);
+			PlayerPrefs.SetInt("level", saved);
+			GameManager.Instance.level = played;
+			Host.Frame();
+			World.Trigger(GameObject.Find("finishline"), GameObject.Find("charcontrol"));
+			Assert.Equal(saved, PlayerPrefs.GetInt("level"));
+		}
+		for (int i = 1; i <= 25; i++)
+		{
+			World.Make("Button" + i, typeof(Button)).GetComponent<Button>().enabled = false;
+			World.Make("Image" + i, typeof(Image));
+		}
+		World.Make("Scroll View", typeof(Image));
+		World.Script<levelselect>("levelselect");
+		Host.Frame();
+		Assert.True(World.Get<Button>("Button25").enabled);
+		Assert.False(World.Get<Image>("Image25").enabled);
+	}
+
+	[Fact]
 	public void StrokesNeedAlternatingTapsAndStaminaSetsTheirLength()
 	{
 		playerController player = Race(3);
@@ -306,7 +330,8 @@ public class SwimTests
 		glass.SetActive(false);
 		World.Script<juiceSript2>("juiceSript2", s => { s.obj1 = glass; s.obj2 = glass; });
 		juiceScene juice = World.Script<juiceScene>("jug");
-		Host.Frame();
+		Host.Run(0.2f);
+		Assert.All(apples, apple => Assert.True(apple.transform.localScale.x < 1f));
 
 		foreach (GameObject apple in apples) World.Trigger(juice.gameObject, apple);
 		Assert.True(World.Get<Button>("milkbtn").enabled);
@@ -432,54 +457,57 @@ public class SwimTests
 	}
 
 	[Fact]
-	public void PoolRepairBreaksThreeTilesThenLaysThreeNew()
+	public void PoolRepairBreaksThreeTilesThenLaysThreeNewOnEveryVisit()
 	{
-		World.Fresh();
-		World.Set(typeof(poolRepair), "num", 0);
-		GameObject obj = World.Make("hammerArea"), obj2 = World.Make("tileArea");
-		obj.SetActive(false);
-		obj2.SetActive(false);
-		World.Make("Button", typeof(Button));
-		foreach (string name in new[] { "hand1", "poolhand1", "poolhand2", "poolhand3", "broke1", "broke2", "broke3" }) World.Make(name, typeof(SpriteRenderer));
-		foreach (string name in new[] { "hit1", "hit2", "hit3", "effect1", "effect2", "effect3", "spiral", "playhit" }) World.Make(name, typeof(ParticleSystem));
-		foreach (string name in new[] { "tile1", "tile4", "tile8" }) World.Make(name, typeof(Animator));
-		foreach (string name in new[] { "hammer (1)", "digging 1 (1)", "sparkle 2 (1)" }) World.Make(name, typeof(AudioSource));
-		foreach (string name in new[] { "newtiles", "levelbtnObject" }) World.Make(name);
-		World.Make("levelbtn", typeof(Button), typeof(Animator));
-		GameObject[] cracked = new[] { "tile11", "tile41", "tile81" }.Select(name => Item(name, "tile")).ToArray();
-		GameObject Repair(string name, string tag)
+		for (int visit = 0; visit < 2; visit++)
 		{
-			GameObject go = World.Script<poolRepair>(name, s => { s.obj = obj; s.obj2 = obj2; }).gameObject;
-			go.AddComponent<BoxCollider>();
-			go.AddComponent<Drag>();
-			go.AddComponent<Animator>();
-			go.tag = tag;
-			return go;
-		}
-		GameObject hammer = Repair("hamerObject", "hammer");
-		GameObject[] laid = new[] { "tile21", "tile22", "tile23" }.Select(name => Repair(name, "newtile")).ToArray();
-		poolRepair repair = World.Script<poolRepair>("poolRepair", s => { s.obj = obj; s.obj2 = obj2; });
-		Host.Frame();
-
-		repair.poolbtn();
-		Assert.True(obj.activeSelf);
-		for (int i = 0; i < 3; i++)
-		{
-			Assert.True(hammer.activeSelf);
-			World.Trigger(hammer, cracked[i]);
-			Assert.False(cracked[i].GetComponent<BoxCollider>().enabled);
-			Host.Run(1.1f);
-		}
-		Assert.False(hammer.activeSelf);
-		Assert.True(cracked[0].GetComponent<BoxCollider>().enabled);
-		for (int i = 0; i < 3; i++)
-		{
-			World.Trigger(laid[i], cracked[i]);
+			World.Fresh();
+			GameObject obj = World.Make("hammerArea"), obj2 = World.Make("tileArea");
+			obj.SetActive(false);
+			obj2.SetActive(false);
+			World.Make("Button", typeof(Button));
+			foreach (string name in new[] { "hand1", "poolhand1", "poolhand2", "poolhand3", "broke1", "broke2", "broke3" }) World.Make(name, typeof(SpriteRenderer));
+			foreach (string name in new[] { "hit1", "hit2", "hit3", "effect1", "effect2", "effect3", "spiral", "playhit" }) World.Make(name, typeof(ParticleSystem));
+			foreach (string name in new[] { "tile1", "tile4", "tile8" }) World.Make(name, typeof(Animator));
+			foreach (string name in new[] { "hammer (1)", "digging 1 (1)", "sparkle 2 (1)" }) World.Make(name, typeof(AudioSource));
+			foreach (string name in new[] { "newtiles", "levelbtnObject" }) World.Make(name);
+			World.Make("levelbtn", typeof(Button), typeof(Animator));
+			GameObject[] cracked = new[] { "tile11", "tile41", "tile81" }.Select(name => Item(name, "tile")).ToArray();
+			GameObject Repair(string name, string tag)
+			{
+				GameObject go = World.Script<poolRepair>(name, s => { s.obj = obj; s.obj2 = obj2; }).gameObject;
+				go.AddComponent<BoxCollider>();
+				go.AddComponent<Drag>();
+				go.AddComponent<Animator>();
+				go.tag = tag;
+				return go;
+			}
+			GameObject hammer = Repair("hamerObject", "hammer");
+			GameObject[] laid = new[] { "tile21", "tile22", "tile23" }.Select(name => Repair(name, "newtile")).ToArray();
+			poolRepair repair = World.Script<poolRepair>("poolRepair", s => { s.obj = obj; s.obj2 = obj2; });
 			Host.Frame();
-			Assert.Null(laid[i].GetComponent<Drag>());
+
+			repair.poolbtn();
+			Assert.True(obj.activeSelf);
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.True(hammer.activeSelf);
+				World.Trigger(hammer, cracked[i]);
+				Assert.False(cracked[i].GetComponent<BoxCollider>().enabled);
+				Host.Run(1.1f);
+			}
+			Assert.False(hammer.activeSelf);
+			Assert.True(cracked[0].GetComponent<BoxCollider>().enabled);
+			Assert.True(World.RunUntil(() => World.X("newtiles") > 10f, 1.1f));
+			for (int i = 0; i < 3; i++)
+			{
+				World.Trigger(laid[i], cracked[i]);
+				Host.Frame();
+				Assert.Null(laid[i].GetComponent<Drag>());
+			}
+			Assert.False(World.Get<SpriteRenderer>("broke3").enabled);
+			Assert.True(World.RunUntil(() => !obj.activeSelf, 3f));
+			World.Leaves(repair.nxtbtn, 3.1f, "#2");
 		}
-		Assert.False(World.Get<SpriteRenderer>("broke3").enabled);
-		Assert.True(World.RunUntil(() => !obj.activeSelf, 3f));
-		World.Leaves(repair.nxtbtn, 3.1f, "#2");
 	}
 }

@@ -259,12 +259,14 @@ namespace brilarix{
 						Config.Particle_fun("glow4",true);
 						// listofcount[0] is whoever finished first, so the next level unlocks only
 						// when the player is first. The list must be empty at race start;
-						// lastScene clears it.
+						// lastScene clears it. The saved level is raised only, and never past 25.
 						GameManager.Instance.listofcount.Add(GameManager.Instance.count);
 						count++;
 						if(GameManager.Instance.listofcount[0]==GameManager.Instance.count){
 							GameManager.Instance.level++;
-							PlayerPrefs.SetInt("level",GameManager.Instance.level);
+							if(GameManager.Instance.level<=25 && GameManager.Instance.level>PlayerPrefs.GetInt("level",1)){
+								PlayerPrefs.SetInt("level",GameManager.Instance.level);
+							}
 							Config.Particle_fun("shower_particle (1)",true);
 							partflag=true;
 							Debug.Log("level= "+GameManager.Instance.level);

@@ -15,7 +15,7 @@ namespace brilarix{
 			// Shows the player's own character.
 			GameObject.Find("charObject").GetComponent<charselect>().val=GameManager.Instance.count;
 			num=0;
-			for(int i=1;i<3;i++){
+			for(int i=1;i<=3;i++){
 				iTween.ScaleTo(GameObject.Find("apple"+i),iTween.Hash("scale",new Vector3(0.87f,0.81f,1f),"time",0.4f,"looptype","pingpong","easetype",iTween.EaseType.linear,"islocal",true));
 			}
 		}

@@ -8,8 +8,8 @@ namespace brilarix
 	public GameObject obj;
 		public GameObject	obj2;
 	/// <summary>
-	/// num counts hammer hits (1 to 3), then laid tiles (4 to 6). It is static and Start does not
-	/// reset it.
+	/// num counts hammer hits (1 to 3), then laid tiles (4 to 6). It is static; poolbtn resets it
+	/// when a repair starts.
 	/// </summary>
 	static int num=0;
 
@@ -41,6 +41,7 @@ namespace brilarix
 		obj2.SetActive(true);
 		Config.scale_fun("hamerObject",true);
 		flag=true;
+		num=0;
 	}
 
 		/// <summary>
