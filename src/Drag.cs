@@ -12,6 +12,8 @@ public class Drag : MonoBehaviour
     /// so the object does not jump its pivot under the cursor.
     /// </summary>
     private Vector3 offset;
+    // The blower's collider before it was pressed, given back on release.
+    private Vector3 restCenter, restSize;
 
     public event Action ActionDownEvent = null;
     public event Action ActionMoveEvent = null;
@@ -78,6 +80,8 @@ public class Drag : MonoBehaviour
         }
         else if (gameObject.transform.name == "blour")
         {
+            restCenter = GameObject.Find("blour").GetComponent<BoxCollider>().center;
+            restSize = GameObject.Find("blour").GetComponent<BoxCollider>().size;
             GameObject.Find("blour").GetComponent<BoxCollider>().center = new Vector2(0f, 0f);
             GameObject.Find("blour").GetComponent<BoxCollider>().size = new Vector2(0f, 0f);
             GameObject.Find("Steam").GetComponent<ParticleSystem>().Play();
@@ -179,8 +183,8 @@ public class Drag : MonoBehaviour
         }
         else if (gameObject.transform.name == "blour")
         {
-            GameObject.Find("blour").GetComponent<BoxCollider>().center = new Vector2(0f, 0f);
-            GameObject.Find("blour").GetComponent<BoxCollider>().size = new Vector2(0f, 0f);
+            GameObject.Find("blour").GetComponent<BoxCollider>().center = restCenter;
+            GameObject.Find("blour").GetComponent<BoxCollider>().size = restSize;
             GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
             GameObject.Find("airblurSound").GetComponent<AudioSource>().Stop();
             GameObject.Find("hairpart").GetComponent<ParticleSystem>().Stop();

@@ -40,13 +40,13 @@ public class scene_3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Each station is a narrow x window, such as -15.47 to -15 or 7.2 to 7.3. At speed 3 and
-		// 60 frames per second the line moves 0.05 per frame, so a 0.1-wide window holds about two
-		// frames.
+		// Each station is an x window 1 wide, such as -15.47 to -14.47 or 7.2 to 8.2. At speed 3
+		// the line moves at most 1 in the longest frame the engine runs (1/3 s), so no frame skips
+		// a station.
 		if (GameObject.Find ("line").transform.position.x > -15.47) {
 			// y is set only here, together with x. Since x is also checked, later stations setting
 			// x also block this station while x is still true.
-			if (GameObject.Find ("line").transform.position.x < -15f && !x && !y   ) {
+			if (GameObject.Find ("line").transform.position.x < -14.47f && !x && !y   ) {
 				x = true;
 				y = true;
 				iTween.Stop (GameObject.Find ("line"));
@@ -55,7 +55,7 @@ public class scene_3 : MonoBehaviour {
 		}
 
 		if (GameObject.Find ("line").transform.position.x > -4.2f) {
-			if (GameObject.Find ("line").transform.position.x < -4f && !a) {
+			if (GameObject.Find ("line").transform.position.x < -3.2f && !a) {
 
 				// Setting x tells lever_down_pressed that this stop is a station stop, so the
 				// press will be enabled.
@@ -67,7 +67,7 @@ public class scene_3 : MonoBehaviour {
 		}
 			   
 		if (GameObject.Find ("line").transform.position.x > 7.2f) {
-			if (GameObject.Find ("line").transform.position.x < 7.3f && !b ) {
+			if (GameObject.Find ("line").transform.position.x < 8.2f && !b ) {
 				x = true;
 				b = true;
 				iTween.Stop (GameObject.Find ("line"));
@@ -75,7 +75,7 @@ public class scene_3 : MonoBehaviour {
 			}
 			}
 			if (GameObject.Find ("line").transform.position.x > 19f) {
-				if (GameObject.Find ("line").transform.position.x < 19.2f && !c) {
+				if (GameObject.Find ("line").transform.position.x < 20f && !c) {
 					x = true;
 					c = true;
 					iTween.Stop (GameObject.Find ("line"));
@@ -83,17 +83,17 @@ public class scene_3 : MonoBehaviour {
 				}
 			}
 			if (GameObject.Find ("line").transform.position.x > 30.3f) {
-				if (GameObject.Find ("line").transform.position.x < 30.4f && !d) {
+				if (GameObject.Find ("line").transform.position.x < 31.3f && !d) {
 					x = true;
 					d = true;
 					iTween.Stop (GameObject.Find ("line"));
 					black_image.SetActive (true);
 				}
 			}
-			// The last station window ends at 40.4, before the tween's end at 43.4. The line
+			// The last station window ends at 41, before the tween's end at 43.4. The line
 			// therefore stops here before btn_in can run.
 			if (GameObject.Find ("line").transform.position.x > 40f) {
-				if (GameObject.Find ("line").transform.position.x < 40.4f && !e) {
+				if (GameObject.Find ("line").transform.position.x < 41f && !e) {
 					x = true;
 					e = true;
 					iTween.Stop (GameObject.Find ("line"));
@@ -182,7 +182,7 @@ public class scene_3 : MonoBehaviour {
 	/// </summary>
 	public void btn_in(){
 		
-		GameObject.Find ("skip_btn").gameObject.SetActive (false);
+		if (GameObject.Find ("skip_btn") != null) GameObject.Find ("skip_btn").gameObject.SetActive (false);
 		iTween.MoveTo(GameObject.Find ("nxt_btn"),iTween.Hash("x",4,"easetype",iTween.EaseType.easeInOutBounce,"time",1));
 
 		for (int i = 1; i < 19; i++) {

@@ -32,11 +32,11 @@ void Start()
     // Update is called once per frame
     void Update()
     {
-        // Each station fires once, when the line's x is inside a narrow window; a, b and y latch
+        // Each station fires once, when the line's x is inside a window 1 wide; a, b and y latch
         // it so the window is not hit twice while the line is stopped there.
         if (GameObject.Find("line").transform.position.x > -15.47)
         {
-            if (GameObject.Find("line").transform.position.x < -15 && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < -14.47 && x == false && y == false)
             {
                 // x marks the line as halted at a station, so the next down-lever press counts a
                 // stop instead of only pausing.
@@ -46,11 +46,11 @@ void Start()
                 black_image.SetActive(true);
             }
         }
-        // The window is 0.2 wide; at speed 3 the line spends about 0.07 s in it, so a long frame
-        // could skip this station.
+        // At speed 3 the line moves at most 1 in the longest frame the engine runs (1/3 s), so no
+        // frame skips this station.
         if (GameObject.Find("line").transform.position.x > -4.2)
         {
-            if (GameObject.Find("line").transform.position.x < -4 && a == false )
+            if (GameObject.Find("line").transform.position.x < -3.2 && a == false )
             {
                 x = true;
                 a = true;
@@ -58,10 +58,9 @@ void Start()
                 black_image.SetActive(true);
             }
         }
-        // At 7.2 to 7.3 the window is only 0.1 wide, the narrowest of the three.
         if (GameObject.Find("line").transform.position.x > 7.2)
         {
-            if (GameObject.Find("line").transform.position.x < 7.3 && b == false )
+            if (GameObject.Find("line").transform.position.x < 8.2 && b == false )
             {
                 x = true;
                 b = true;

@@ -40,7 +40,7 @@ public class scene_5 : MonoBehaviour
     {
         if (GameObject.Find("line").transform.position.x > -15.47)
         {
-            if (GameObject.Find("line").transform.position.x < -15 && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < -14.47 && x == false && y == false)
             {
                 x = true;
                 y = true;
@@ -50,7 +50,7 @@ public class scene_5 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > -4.2)
         {
-            if (GameObject.Find("line").transform.position.x < -4 && a == false )
+            if (GameObject.Find("line").transform.position.x < -3.2 && a == false )
             {
                 x = true;
                 a = true;
@@ -60,7 +60,7 @@ public class scene_5 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > 7.2)
         {
-            if (GameObject.Find("line").transform.position.x < 7.3 && b == false )
+            if (GameObject.Find("line").transform.position.x < 8.2 && b == false )
             {
                 x = true;
                 b = true;
@@ -198,7 +198,7 @@ public class scene_5 : MonoBehaviour
 
     public void btn_in()
     {
-        GameObject.Find("skip_btn").gameObject.SetActive(false);
+        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").gameObject.SetActive(false);
         iTween.MoveTo(GameObject.Find("nxt_btn"), iTween.Hash("x", 4, "easetype", iTween.EaseType.easeInOutBounce, "time", 1));
         for (int g = 1; g < 19; g++)
             GameObject.Find("bolt_" + g).GetComponent<Animator>().enabled = false;

@@ -22,13 +22,13 @@ public class scene_6 : MonoBehaviour
     void Update()
     {
         // Each block is a stop window around one cob position on the belt. The line moves at 3
-        // units per second (see lever_Up_pressed), so each window must stay wider than one frame's
-        // travel, about 0.05 units at 60 fps, or that cob passes without stopping.
+        // units per second (see lever_Up_pressed), so each window is 1 wide, the travel in the
+        // longest frame the engine runs (1/3 s), and no cob passes without stopping.
         if (GameObject.Find("line").transform.position.x > (-15.47))
         {
             // The first window also checks y, which is never cleared, so this stop can fire only
             // once, like the others with their own flags.
-            if (GameObject.Find("line").transform.position.x < (-15f) && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < (-14.47f) && x == false && y == false)
             {
                 x = true;
                 y = true;
@@ -39,7 +39,7 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > (-7.6f)) 
         {
-            if (GameObject.Find("line").transform.position.x < (-7.5f) && a == false)
+            if (GameObject.Find("line").transform.position.x < (-6.6f) && a == false)
             {
                 // x marks that the belt stopped at a cob, which lever_down_pressed uses to pick
                 // the machine path. count advances once per stop and picks corn_1 to corn_6 in
@@ -53,7 +53,7 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > (2.26f))
         {
-            if (GameObject.Find("line").transform.position.x < (2.33f) && b == false)
+            if (GameObject.Find("line").transform.position.x < (3.26f) && b == false)
             {
                 x = true;
                 b = true;
@@ -64,7 +64,7 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > (12.40f))
         {
-            if (GameObject.Find("line").transform.position.x < (12.56f) && c == false)
+            if (GameObject.Find("line").transform.position.x < (13.40f) && c == false)
             {
                 x = true;
                 c = true;
@@ -75,7 +75,7 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > (22.23f))
         {
-            if (GameObject.Find("line").transform.position.x < (22.3f) && d == false)
+            if (GameObject.Find("line").transform.position.x < (23.23f) && d == false)
             {
                 x = true;
                 d = true;
@@ -86,7 +86,7 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > (31.8f))
         {
-            if (GameObject.Find("line").transform.position.x < (31.9f) && e == false)
+            if (GameObject.Find("line").transform.position.x < (32.8f) && e == false)
             {
                 x = true;
                 e = true;
@@ -155,7 +155,7 @@ public class scene_6 : MonoBehaviour
         // moving. The MoveTo always targets x = 38.4 at a fixed speed, so the remaining distance
         // sets the time.
         iTween.Resume(GameObject.Find("line"));
-        // btn_in is called when line reaches x = 38.4, past the last stop window at 31.8 to 31.9.
+        // btn_in is called when line reaches x = 38.4, past the last stop window at 31.8 to 32.8.
         iTween.MoveTo(GameObject.Find("line"), iTween.Hash("x", 38.4f, "speed", 3, "easetype", iTween.EaseType.linear, "onComplete", "btn_in", "onCompleteTarget", this.gameObject));
         for (int i = 1; i < 19; i++)
         {
@@ -168,7 +168,7 @@ public class scene_6 : MonoBehaviour
     /// </summary>
     public void btn_in()
     {
-        GameObject.Find("skip_btn").gameObject.SetActive(false);
+        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").gameObject.SetActive(false);
         iTween.MoveTo(GameObject.Find("nxt_btn"), iTween.Hash("x", 4, "easetype", iTween.EaseType.easeInOutBounce, "time", 1));
         for (int i = 1; i < 19; i++)
         {

@@ -40,10 +40,10 @@ public class scene_8 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The belt moves at speed 3, so the 3.16 to 3.3 window is narrow; the flags stop it
-		// re-triggering once halted inside it.
+		// The belt moves at speed 3, so the 3.16 to 4.16 window holds even a 1/3 s frame's travel;
+		// the flags stop it re-triggering once halted inside it.
 		if (GameObject.Find ("line").transform.position.x > 3.16) {
-			if (GameObject.Find ("line").transform.position.x < 3.3f && !x && !y) {
+			if (GameObject.Find ("line").transform.position.x < 4.16f && !x && !y) {
 				x = true;
 				y = true;
 				iTween.Stop (GameObject.Find ("line"));
@@ -51,7 +51,7 @@ public class scene_8 : MonoBehaviour {
 			}
 		}
 		if (GameObject.Find ("line").transform.position.x > 10.8f) {
-			if (GameObject.Find ("line").transform.position.x < 10.9f && !a) {
+			if (GameObject.Find ("line").transform.position.x < 11.8f && !a) {
 				x = true;
 				a = true;
 				iTween.Stop (GameObject.Find ("line"));

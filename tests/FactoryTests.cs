@@ -181,6 +181,8 @@ public class FactoryTests
 		World.Make("machine move downward (1)", typeof(AudioSource));
 		World.MakeMany("lam_", 1, 5, typeof(Rigidbody));
 		for (int n = 2; n <= 6; n++) World.MakeMany("lam_" + n, 1, 5, typeof(Rigidbody));
+		// A slow phone: at 16 fps the line moves 0.19 a frame, and no station may be skipped.
+		Host.frameTime = 1f / 16f;
 		Host.Frame();
 
 		for (int station = 1; station <= 6; station++)
@@ -204,6 +206,7 @@ public class FactoryTests
 		scene_4 line = Scene<scene_4>(out Button up, out GameObject black);
 		foreach (string name in new[] { "Having A Shower-SoundBible.com-1134591463-1 (1)", "shovel digging (1)" }) World.Make(name, typeof(AudioSource));
 		World.Make("shower_particle", typeof(ParticleSystem));
+		Host.frameTime = 1f / 16f;
 		for (int g = 1; g <= 3; g++)
 		{
 			World.Make("rub_arm_" + g);
@@ -273,6 +276,7 @@ public class FactoryTests
 		World.Make("arm_on", typeof(Button), typeof(Image)).GetComponent<Button>().enabled = false;
 		foreach (string name in new[] { "cutter-right", "cutterleft" }) World.Make(name, typeof(Animator));
 		foreach (string name in new[] { "seed_particle", "seed_particle_2", "part_thrd" }) World.Make(name, typeof(ParticleSystem));
+		Host.frameTime = 1f / 16f;
 		Host.Frame();
 		Assert.False(corn_anim.activeSelf);
 
@@ -351,6 +355,7 @@ public class FactoryTests
 		foreach (string name in new[] { "stamp_1_up", "stamp_1_down", "stamp_2_up", "stamp_2_down" }) World.Set(line, name, World.Make(name, typeof(Button)).GetComponent<Button>());
 		line.hand_1 = World.Make("hand_1");
 		line.hand_2 = World.Make("hand_2");
+		Host.frameTime = 1f / 16f;
 		Host.Frame();
 
 		line.lever_Up_pressed();
@@ -410,6 +415,16 @@ public class FactoryTests
 		tool.SendMessage("OnMouseUp");
 		Assert.Equal(1f, tool.transform.position.x, 3);
 		Assert.False(World.Get<ParticleSystem>("spray_particle").isPlaying);
+
+		// The blower shrinks its collider while held and can be picked up again once released.
+		World.Make("Steam", typeof(ParticleSystem));
+		World.Make("hairpart", typeof(ParticleSystem));
+		World.Make("airblurSound", typeof(AudioSource));
+		GameObject blower = World.Make("blour", typeof(BoxCollider), typeof(Drag));
+		blower.SendMessage("OnMouseDown");
+		Assert.Equal(0f, blower.GetComponent<BoxCollider>().size.x);
+		blower.SendMessage("OnMouseUp");
+		Assert.Equal(1f, blower.GetComponent<BoxCollider>().size.x);
 	}
 
 	[Fact]

@@ -75,7 +75,7 @@ static class World
 	/// <summary>Runs frames until done holds, for at most the given game time.</summary>
 	public static bool RunUntil(Func<bool> done, float seconds = 30f)
 	{
-		for (int i = 0; i < seconds * 60f && !done(); i++) Host.Frame();
+		for (int i = 0; i < seconds / Host.frameTime && !done(); i++) Host.Frame();
 		return done();
 	}
 

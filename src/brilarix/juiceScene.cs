@@ -28,7 +28,7 @@ namespace brilarix{
 			Config.Button_UI("milkbtn",false);
 			Config.Animator_fun("milkimage",false);
 			Config.Animator_fun("milkbtn",true);
-			StartCoroutine("wait_milkpack",1);
+			StartCoroutine("wait_milkpack");
 			
 		}
 		/// <summary>

@@ -44,7 +44,7 @@ namespace brilarix{
 						healthController.instance.flag=true;
 						PlayerPrefs.SetInt("health",GameManager.Instance.health);
 					}
-					iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islcoal",true));
+					iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islocal",true));
 				}
 			}
 		}   

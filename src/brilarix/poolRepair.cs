@@ -200,7 +200,7 @@ if(gameObject.transform.tag=="newtile" && other.gameObject.tag=="tile")
 					Config.AudioSource_fun("sparkle 2 (1)",true);
 					yield return new WaitForSeconds(0.5f);
 
-					iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0.0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islcoal",true));
+					iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0.0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islocal",true));
 					yield return new WaitForSeconds(1.0f);
 					// Runs only after the level button's 1 s drop has finished.
 					obj2.SetActive(false);

@@ -124,7 +124,7 @@ public class spaScene : MonoBehaviour {
 			healthController.instance.flag = true;
 			PlayerPrefs.SetInt("health",GameManager.Instance.health);
 		}
-		iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0.0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islcoal",true));
+		iTween.MoveTo(GameObject.Find("levelbtnObject"),iTween.Hash("y",0.0f,"easetype",iTween.EaseType.easeInBack,"time",1,"islocal",true));
 	}
 
 	public void nxtbtn()
