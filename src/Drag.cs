@@ -113,7 +113,7 @@ public class Drag : MonoBehaviour
             GameObject.Find("groundpart2").GetComponent<ParticleSystem>().Stop();
             GameObject.Find("hit2").GetComponent<ParticleSystem>().Play();
             // Scales btn2 to 1 in local space over 0.4 seconds.
-            iTween.ScaleTo(GameObject.Find("btn2"), iTween.Hash("scale", new UnityEngine.Vector3(1f, 1f, 1f), "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(GameObject.Find("btn2"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
     }
 

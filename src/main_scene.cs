@@ -59,7 +59,7 @@ public class main_scene : MonoBehaviour
     public void stop_itween()
     {
         // Stops the endless spin before turning the text back upright.
-        iTween.Stop(GameObject.Find("text").gameObject);
+        iTween.Stop(GameObject.Find("text"));
         iTween.RotateTo(GameObject.Find("text"), iTween.Hash("rotation", new Vector3(0f, 0, 0f)));
     }
 

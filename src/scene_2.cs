@@ -67,7 +67,7 @@ public class scene_2 : MonoBehaviour {
 		/// </summary>
 		public void level_complete(){
 		
-		GameObject.Find ("Button").gameObject.SetActive(false);	
+		GameObject.Find ("Button").SetActive(false);	
 		iTween.Resume (GameObject.Find("tyre_1"));
 		iTween.Resume (GameObject.Find("tyre_2"));
 		iTween.RotateBy(GameObject.Find("tyre_1"), iTween.Hash("z",-180,"islocal",true,"looptype",iTween.LoopType.loop,"easetype", iTween.EaseType.easeInOutCirc));

@@ -182,7 +182,7 @@ public class scene_3 : MonoBehaviour {
 	/// </summary>
 	public void btn_in(){
 		
-		if (GameObject.Find ("skip_btn") != null) GameObject.Find ("skip_btn").gameObject.SetActive (false);
+		if (GameObject.Find ("skip_btn") != null) GameObject.Find ("skip_btn").SetActive (false);
 		iTween.MoveTo(GameObject.Find ("nxt_btn"),iTween.Hash("x",4,"easetype",iTween.EaseType.easeInOutBounce,"time",1));
 
 		for (int i = 1; i < 19; i++) {

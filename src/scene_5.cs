@@ -198,7 +198,7 @@ public class scene_5 : MonoBehaviour
 
     public void btn_in()
     {
-        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").gameObject.SetActive(false);
+        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").SetActive(false);
         iTween.MoveTo(GameObject.Find("nxt_btn"), iTween.Hash("x", 4, "easetype", iTween.EaseType.easeInOutBounce, "time", 1));
         for (int g = 1; g < 19; g++)
             GameObject.Find("bolt_" + g).GetComponent<Animator>().enabled = false;

@@ -24,11 +24,11 @@ public class scene_6 : MonoBehaviour
         // Each block is a stop window around one cob position on the belt. The line moves at 3
         // units per second (see lever_Up_pressed), so each window is 1 wide, the travel in the
         // longest frame the engine runs (1/3 s), and no cob passes without stopping.
-        if (GameObject.Find("line").transform.position.x > (-15.47))
+        if (GameObject.Find("line").transform.position.x > -15.47)
         {
             // The first window also checks y, which is never cleared, so this stop can fire only
             // once, like the others with their own flags.
-            if (GameObject.Find("line").transform.position.x < (-14.47f) && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < -14.47f && x == false && y == false)
             {
                 x = true;
                 y = true;
@@ -37,9 +37,9 @@ public class scene_6 : MonoBehaviour
                 black_image.SetActive(true);
             }
         }
-        if (GameObject.Find("line").transform.position.x > (-7.6f)) 
+        if (GameObject.Find("line").transform.position.x > -7.6f) 
         {
-            if (GameObject.Find("line").transform.position.x < (-6.6f) && a == false)
+            if (GameObject.Find("line").transform.position.x < -6.6f && a == false)
             {
                 // x marks that the belt stopped at a cob, which lever_down_pressed uses to pick
                 // the machine path. count advances once per stop and picks corn_1 to corn_6 in
@@ -51,9 +51,9 @@ public class scene_6 : MonoBehaviour
                 black_image.SetActive(true);
             }
         }
-        if (GameObject.Find("line").transform.position.x > (2.26f))
+        if (GameObject.Find("line").transform.position.x > 2.26f)
         {
-            if (GameObject.Find("line").transform.position.x < (3.26f) && b == false)
+            if (GameObject.Find("line").transform.position.x < 3.26f && b == false)
             {
                 x = true;
                 b = true;
@@ -62,9 +62,9 @@ public class scene_6 : MonoBehaviour
                 black_image.SetActive(true);
             }
         }
-        if (GameObject.Find("line").transform.position.x > (12.40f))
+        if (GameObject.Find("line").transform.position.x > 12.40f)
         {
-            if (GameObject.Find("line").transform.position.x < (13.40f) && c == false)
+            if (GameObject.Find("line").transform.position.x < 13.40f && c == false)
             {
                 x = true;
                 c = true;
@@ -73,9 +73,9 @@ public class scene_6 : MonoBehaviour
                 black_image.SetActive(true);
             }
         }
-        if (GameObject.Find("line").transform.position.x > (22.23f))
+        if (GameObject.Find("line").transform.position.x > 22.23f)
         {
-            if (GameObject.Find("line").transform.position.x < (23.23f) && d == false)
+            if (GameObject.Find("line").transform.position.x < 23.23f && d == false)
             {
                 x = true;
                 d = true;
@@ -84,9 +84,9 @@ public class scene_6 : MonoBehaviour
                 black_image.SetActive(true);
             }
         }
-        if (GameObject.Find("line").transform.position.x > (31.8f))
+        if (GameObject.Find("line").transform.position.x > 31.8f)
         {
-            if (GameObject.Find("line").transform.position.x < (32.8f) && e == false)
+            if (GameObject.Find("line").transform.position.x < 32.8f && e == false)
             {
                 x = true;
                 e = true;
@@ -168,7 +168,7 @@ public class scene_6 : MonoBehaviour
     /// </summary>
     public void btn_in()
     {
-        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").gameObject.SetActive(false);
+        if (GameObject.Find("skip_btn") != null) GameObject.Find("skip_btn").SetActive(false);
         iTween.MoveTo(GameObject.Find("nxt_btn"), iTween.Hash("x", 4, "easetype", iTween.EaseType.easeInOutBounce, "time", 1));
         for (int i = 1; i < 19; i++)
         {
@@ -355,7 +355,7 @@ public class scene_6 : MonoBehaviour
         iTween.MoveTo(GameObject.Find("cutter-stand-right1"), iTween.Hash("x", 9.55f, "easetype", iTween.EaseType.linear, "time", 1));
         // black_image is shown again and lever_up becomes pressable, so the player's next step is
         // to restart the belt.
-        black_image.gameObject.SetActive(true);
+        black_image.SetActive(true);
         lever_up.GetComponent<Button>().enabled = true;
     }
 }

@@ -163,30 +163,29 @@ namespace brilarix{
 		/// </summary>
 		public void player2_speed(float posx)
 		{
-			int movex=num;
-			Debug.Log("i m in char2 movex= "+movex);
+			Debug.Log("i m in char2 movex= "+num);
 			GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag",true);
 
-			if(movex==1||movex==6||movex==11||movex==16||movex==21){
+			if(num==1||num==6||num==11||num==16||num==21){
 				Debug.Log("in 6==========");
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",14f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
-			}else if(movex==2||movex==7||movex==12||movex==17||movex==22){
+			}else if(num==2||num==7||num==12||num==17||num==22){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",12.5f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
-			}else if(movex==3||movex==8||movex==13||movex==18||movex==23){
+			}else if(num==3||num==8||num==13||num==18||num==23){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",8.2f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
 
-			}else if(movex==4||movex==9||movex==14||movex==19||movex==24){
+			}else if(num==4||num==9||num==14||num==19||num==24){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",10f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
 
-			}else if(movex==5||movex==10||movex==15||movex==20||movex==25){
+			}else if(num==5||num==10||num==15||num==20||num==25){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",9.2f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  

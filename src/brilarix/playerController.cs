@@ -131,9 +131,7 @@ namespace brilarix{
 			Config.AudioSource_fun("Swimingsound1",true); 
 			if(stopButton==true){
 				flag=false;
-				GameObject obj=GameObject.Find("charcontrol");
-				
-				obj.transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
+				GameObject.Find("charcontrol").transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
 				GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag",true); 
 				toPos = GameObject.Find("char1").transform.position;
 				toPos = new Vector3(toPos.x +distance, toPos.y, toPos.z);
@@ -153,9 +151,7 @@ namespace brilarix{
 		}
 		public void stop()
 		{
-			GameObject obj=GameObject.Find("charcontrol");
-			
-			obj.transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
+			GameObject.Find("charcontrol").transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
 		}
 	}
 }

@@ -140,9 +140,7 @@ namespace brilarix
 	public void movenext()
 	{
 		flag=false;
-		GameObject charControl = GameObject.Find("charcontrol");
-		
-		charControl.transform.localRotation = Quaternion.Euler(new Vector3(8.399f, 0.592f, 0));
+		GameObject.Find("charcontrol").transform.localRotation = Quaternion.Euler(new Vector3(8.399f, 0.592f, 0));
 		GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag", true);
 		toPos=GameObject.Find("char1").transform.position;
 		
@@ -156,9 +154,7 @@ namespace brilarix
 	public void stop()
 	{
 
-		GameObject charControl = GameObject.Find("charcontrol");
-		
-		charControl.transform.localRotation = Quaternion.Euler(new Vector3(8.399f, 0.592f, 0));
+		GameObject.Find("charcontrol").transform.localRotation = Quaternion.Euler(new Vector3(8.399f, 0.592f, 0));
 	}
 	
 	/// <summary>
