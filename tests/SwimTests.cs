@@ -106,8 +106,8 @@ public class SwimTests
 	static playerController Race(int health)
 	{
 		World.Fresh();
-		World.Set(typeof(compitationScene), "val2", 1);
-		World.Set(typeof(compitationScene), "flag3", false);
+		World.Set(typeof(compitationScene), "rival", 1);
+		World.Set(typeof(compitationScene), "rivalPicked", false);
 		GameManager.Instance.level = 1;
 		GameManager.Instance.pool = 0;
 		GameManager.Instance.count = 2;
@@ -244,7 +244,7 @@ public class SwimTests
 	public void PracticePoolStartsSwimsAndFinishesBoth()
 	{
 		World.Fresh();
-		World.Set(typeof(poolScene), "val2", 4);
+		World.Set(typeof(poolScene), "rival", 4);
 		GameManager.Instance.count = 2;
 		GameObject btn = Pool("btn");
 		poolScene pool = World.Script<poolScene>("poolScene", s => s.btn = btn);
@@ -410,7 +410,7 @@ public class SwimTests
 	{
 		World.Fresh();
 		GameManager.Instance.health = 3;
-		World.Set(typeof(spaScene), "flag2", true);
+		World.Set(typeof(spaScene), "firstVisit", true);
 		Health();
 		World.Script<charselect>("charObject");
 		for (int i = 0; i < 5; i++)

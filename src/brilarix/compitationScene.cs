@@ -14,18 +14,18 @@ namespace brilarix{
 
 		public GameObject btn1;
 		public GameObject btn2;
-		int value;
-		int num;
+		int pool;
+		int level;
 		/// <summary>
 		/// Rival character index. It starts at 1 and keeps its value between races.
 		/// </summary>
-		static int val2=1;
+		static int rival=1;
 		static bool flag =false;
-		static bool flag2;
+		static bool healthDropped;
 		/// <summary>
 		/// Set once and never cleared here, so the rival pick in Start runs once per app session.
 		/// </summary>
-		static bool flag3;
+		static bool rivalPicked;
 		public List<GameObject> listofpools=new List<GameObject>();
 		static int count;
 		static bool partflag;
@@ -33,54 +33,54 @@ namespace brilarix{
 		void Awake()
 		{   
 			instance=this;
-			num=GameManager.Instance.level;
-			value=GameManager.Instance.pool;  
+			level=GameManager.Instance.level;
+			pool=GameManager.Instance.pool;  
 
 			// Pool must be within 0..listofpools.Count-1, or indexing throws.
-			listofpools[value].SetActive(true);
+			listofpools[pool].SetActive(true);
 			Debug.Log("listofpool= "+GameManager.Instance.pool);
 		}
 		void Start()
 		{
 			Camera.main.aspect = 1.5f;
 			TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.POSITION_BOTTOM);
-			if(flag3==false){
-				flag3=true;
-				// Cycles val2 through 0..4 and steps once more when it lands on the player's own
-				// character. Example: val2 1, count 2 gives 2, which matches, so it becomes 3.
-				if(val2>=4){
-					val2=0;  
+			if(rivalPicked==false){
+				rivalPicked=true;
+				// Cycles rival through 0..4 and steps once more when it lands on the player's own
+				// character. Example: rival 1, count 2 gives 2, which matches, so it becomes 3.
+				if(rival>=4){
+					rival=0;  
 				}
 				else{
-					val2=val2+1;
-					if(val2==GameManager.Instance.count){
-						if(val2>=4){
-							val2=0;                      
+					rival=rival+1;
+					if(rival==GameManager.Instance.count){
+						if(rival>=4){
+							rival=0;                      
 						}
 						else{
-							val2=val2+1;
+							rival=rival+1;
 						}
 					}
 				}
 			}
 			
-			Debug.Log("i m in awake= "+val2+" =count= "+GameManager.Instance.count);
+			Debug.Log("i m in awake= "+rival+" =count= "+GameManager.Instance.count);
 			
 			// Counts finishers in this race. It is static, so it must be reset here for each new
 			// race.
 			count=0;
-			flag2=false;
+			healthDropped=false;
 			StartCoroutine("movefun");
 		}
 		void Update()
 		{
 			healthController.instance.flag=true;
-			GameObject.Find("char2").GetComponent<charselect>().val=val2;
+			GameObject.Find("char2").GetComponent<charselect>().val=rival;
 
 			// Stamina drops once per race, after both swimmers finish. It never goes below 1
 			// because of the health>1 test.
-			if((count>=2)&&(GameManager.Instance.health>1)&&flag2==false){
-				flag2=true;
+			if((count>=2)&&(GameManager.Instance.health>1)&&healthDropped==false){
+				healthDropped=true;
 				GameManager.Instance.health--;
 				PlayerPrefs.SetInt("health",GameManager.Instance.health);
 				Debug.Log("Health= "+GameManager.Instance.health);
@@ -131,7 +131,7 @@ namespace brilarix{
 
 			Config.AudioSource_fun("Swimingsound2",true); 
 			// Rival target x per pool. A pool outside 0..4 leaves the rival still.
-			switch(value) {
+			switch(pool) {
 			case 0:
 				player2_speed(15.5f);
 				break;
@@ -163,29 +163,29 @@ namespace brilarix{
 		/// </summary>
 		public void player2_speed(float posx)
 		{
-			Debug.Log("i m in char2 movex= "+num);
+			Debug.Log("i m in char2 movex= "+level);
 			GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag",true);
 
-			if(num==1||num==6||num==11||num==16||num==21){
+			if(level==1||level==6||level==11||level==16||level==21){
 				Debug.Log("in 6==========");
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",14f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
-			}else if(num==2||num==7||num==12||num==17||num==22){
+			}else if(level==2||level==7||level==12||level==17||level==22){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",12.5f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
-			}else if(num==3||num==8||num==13||num==18||num==23){
+			}else if(level==3||level==8||level==13||level==18||level==23){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",8.2f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
 
-			}else if(num==4||num==9||num==14||num==19||num==24){
+			}else if(level==4||level==9||level==14||level==19||level==24){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",10f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
 
-			}else if(num==5||num==10||num==15||num==20||num==25){
+			}else if(level==5||level==10||level==15||level==20||level==25){
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",posx,"islocal",true,"time",9.2f,"easetype",iTween.EaseType.linear,
 				                                                   "OnComplete","funcomplete2",
 				                                                   "onCompleteTarget",gameObject));  
@@ -209,7 +209,7 @@ namespace brilarix{
 			iTween.Stop(GameObject.Find("char2"));
 			GameObject.Find("charcontrol2").GetComponent<Animator>().SetBool("flag",false);
 			
-			switch (value) 
+			switch (pool) 
 			{
 			case 0:
 				iTween.MoveTo(GameObject.Find("char2"),iTween.Hash("x",16.92f,"islocal",true,"time",0f,"easetype",iTween.EaseType.linear));    	 	
@@ -273,8 +273,8 @@ namespace brilarix{
 					}else{
 						Config.Particle_fun("glow1",false);
 						Config.Particle_fun("glow3",true);
-						// The rival is recorded by its character index val2.
-						GameManager.Instance.listofcount.Add(val2);
+						// The rival is recorded by its character index rival.
+						GameManager.Instance.listofcount.Add(rival);
 						count++;
 					}
 					

@@ -7,14 +7,14 @@ namespace brilarix{
 		/// <summary>
 		/// Counts items dropped into the jug. It is static, so Start resets it for each visit.
 		/// </summary>
-		static int num;
+		static int itemCount;
 		void Start()
 		{   
 			Camera.main.aspect = 1.5f;
 			TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.POSITION_TOP);
 			// Shows the player's own character.
 			GameObject.Find("charObject").GetComponent<charselect>().val=GameManager.Instance.count;
-			num=0;
+			itemCount=0;
 			for(int i=1;i<=3;i++){
 				iTween.ScaleTo(GameObject.Find("apple"+i),iTween.Hash("scale",new Vector3(0.87f,0.81f,1f),"time",0.4f,"looptype","pingpong","easetype",iTween.EaseType.linear,"islocal",true));
 			}
@@ -122,10 +122,10 @@ namespace brilarix{
 					Config.Sprite_fun("hand1",false);
 					iTween.ScaleTo(other.gameObject,iTween.Hash("scale",new Vector3(0.78f,0.71f,1f),"time",4f,"easetype",iTween.EaseType.linear,"islocal",true));
 					Config.Animator_fun(other.gameObject.name,true);
-					num++;
-					Debug.Log("num= "+num);
+					itemCount++;
+					Debug.Log("num= "+itemCount);
 					// The second apple shows the first pieces and the third enables milk.
-					if(num==2){
+					if(itemCount==2){
 						
 						yield return new WaitForSeconds (1f);
 						Config.Sprite_fun("piece11",true);
@@ -134,7 +134,7 @@ namespace brilarix{
 						
 						
 					}
-					else if(num==3){
+					else if(itemCount==3){
 						Config.Button_UI("milkbtn",true);			   			
 						Config.Animator_fun("milkimage",true);
 						yield return new WaitForSeconds (1f);
@@ -150,10 +150,10 @@ namespace brilarix{
 					Config.Sprite_fun("hand2",false);
 					Config.AudioSource_fun("Ice drop (1)",true);
 					Config.Animator_fun(other.gameObject.name,true);
-					num++;
+					itemCount++;
 					// Three ice cubes reach 6 only if exactly three apples were counted before
 					// them.
-					if(num==6){
+					if(itemCount==6){
 						Debug.Log("i m in done state");
 						Config.Button_UI("onbtn",true);
 						Config.Animator_fun("onbtnimg",true);

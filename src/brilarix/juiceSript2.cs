@@ -8,8 +8,8 @@ namespace brilarix{
 		public GameObject obj1;
 		public GameObject obj2;
 		public GameObject barobj;
-		private float LoadingTime;
-		private bool flag;
+		private float LoadingSpeed;
+		private bool drinking;
 		public static juiceSript2 instance;
 		
 		void Awake()
@@ -20,21 +20,21 @@ namespace brilarix{
 		{    
 			
 			// Fill rate per second, so an empty bar fills in 5 s.
-			LoadingTime=0.2f;
-			flag=false;
+			LoadingSpeed=0.2f;
+			drinking=false;
 		}
 		void Update()
 		{      
 			healthController.instance.flag=true;
-			if(flag==true){
+			if(drinking==true){
 				// Image.fillAmount is clamped to 1, so the equality branch is reached once the sum
 				// passes 1.
 				if(GameObject.Find("loadingBarFront2").GetComponent<Image>().fillAmount<1f){
 					Config.AudioSource_fun("drinking (1)",true);
-					GameObject.Find("loadingBarFront2").GetComponent<Image>().fillAmount +=LoadingTime * Time.deltaTime;
+					GameObject.Find("loadingBarFront2").GetComponent<Image>().fillAmount +=LoadingSpeed * Time.deltaTime;
 				}else if(GameObject.Find("loadingBarFront2").GetComponent<Image>().fillAmount==1f){
 					
-					flag=false;
+					drinking=false;
 					GameObject.Find("glassObject").SetActive(false);
 					Config.AudioSource_fun("drinking (1)",false);
 					barobj.SetActive(false);
@@ -83,7 +83,7 @@ namespace brilarix{
 			// These Finds must run while the objects are still active.
 			GameObject.Find("machineObject").SetActive(false);
 			GameObject.Find("onbtn").SetActive(false);
-			flag=true;
+			drinking=true;
 		}
 		
 		IEnumerator OnTriggerEnter(Collider other) 

@@ -11,10 +11,10 @@ namespace brilarix{
 		/// Static, so its value carries between scenes. It is set when a stroke ends, and Update
 		/// then stops the swim animation.
 		/// </summary>
-		static bool flag=false;
+		static bool strokeEnded=false;
 		Vector3 toPos;
-		int value;
-		int num;
+		int pool;
+		int health;
 		bool stopval;
 		static bool btnflag;
 		float distance;
@@ -24,19 +24,19 @@ namespace brilarix{
 		{ 
 			// Health when the scene loads fixes the stroke length: 1.0, 1.3 or 1.8 for health 1, 2
 			// or 3. Any other value leaves distance at 0 and taps do not move the swimmer.
-			num=GameManager.Instance.health;
-			value=GameManager.Instance.pool;   
+			health=GameManager.Instance.health;
+			pool=GameManager.Instance.pool;   
 			time=0.6f;
 			GameObject.Find("char1").GetComponent<charselect>().val=GameManager.Instance.count;  
 			finddistance();
 		}
 		public void finddistance()
 		{
-			if(num==1){
+			if(health==1){
 				distance=1.0f;
-			}else if(num==2){
+			}else if(health==2){
 				distance=1.3f;
-			}else if(num==3){
+			}else if(health==3){
 				distance=1.8f;
 			}
 			
@@ -51,11 +51,11 @@ namespace brilarix{
 		/// </summary>
 		void Update()
 		{   
-			if(flag==true){
+			if(strokeEnded==true){
 				GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag",false);
 			}
 			
-			switch(value) {
+			switch(pool) {
 			case 0:
 				StartCoroutine(charstop(18.1f,19f));
 				break;
@@ -111,7 +111,7 @@ namespace brilarix{
 			// move_next acts only when stopButton is false and move_next2 only when it is true, so
 			// the player must alternate buttons. Repeated taps on one button move only once.
 			if(stopButton==false){
-				flag=false;
+				strokeEnded=false;
 				GameObject control=GameObject.Find("charcontrol");
 				control.transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
 				control.GetComponent<Animator>().SetBool("flag",true); 
@@ -130,7 +130,7 @@ namespace brilarix{
 		{
 			Config.AudioSource_fun("Swimingsound1",true); 
 			if(stopButton==true){
-				flag=false;
+				strokeEnded=false;
 				GameObject.Find("charcontrol").transform.localRotation=Quaternion.Euler(new Vector3(8.399f,0.592f,0f));
 				GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag",true); 
 				toPos = GameObject.Find("char1").transform.position;
@@ -147,7 +147,7 @@ namespace brilarix{
 			Config.AudioSource_fun("Swimingsound1",false);
 			Debug.Log("i m in complete2");
 			iTween.Stop(GameObject.Find("char1"));
-			flag=true;
+			strokeEnded=true;
 		}
 		public void stop()
 		{

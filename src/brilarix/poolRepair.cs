@@ -4,27 +4,27 @@ using System.Collections;
 namespace brilarix
 {
 	public class poolRepair : MonoBehaviour {
-	static bool flag = false;
+	static bool hammering = false;
 	public GameObject obj;
 		public GameObject	obj2;
 	/// <summary>
-	/// num counts hammer hits (1 to 3), then laid tiles (4 to 6). It is static; poolbtn resets it
-	/// when a repair starts.
+	/// repairCount counts hammer hits (1 to 3), then laid tiles (4 to 6). It is static; poolbtn
+	/// resets it when a repair starts.
 	/// </summary>
-	static int num=0;
+	static int repairCount=0;
 
 
 	void Start () {
 		// Forces a 3:2 view.
 		Camera.main.aspect=1.5f;
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);	
-		flag=false;
+		hammering=false;
 	}
 	
 
 	void Update () {
 	
-		if(flag)
+		if(hammering)
 		{
 			// Holds the hammer at z 0.166 every frame while the repair step is active.
 			GameObject.Find("hamerObject").transform.position=new Vector3(GameObject.Find("hamerObject").transform.position.x,GameObject.Find("hamerObject").transform.position.y,0.1660004f);
@@ -40,8 +40,8 @@ namespace brilarix
 		obj.SetActive(true);
 		obj2.SetActive(true);
 		Config.scale_fun("hamerObject",true);
-		flag=true;
-		num=0;
+		hammering=true;
+		repairCount=0;
 	}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace brilarix
 						
 					Config.AudioSource_fun("hammer (1)",true);
 
-					num++;
+					repairCount++;
 
 					switch (other.gameObject.name) {
 
@@ -128,9 +128,9 @@ namespace brilarix
 							break;
 					}
 
-		if(num ==3)
+		if(repairCount ==3)
 		{
-			flag=false;
+			hammering=false;
 			// Deactivating the hammer stops this coroutine at its next yield; the steps below
 			// still run in this frame.
 			gameObject.SetActive(false);
@@ -162,7 +162,7 @@ if(gameObject.transform.tag=="newtile" && other.gameObject.tag=="tile")
 			Config.BoxCollider_fun(gameObject.name,false);
 			
 			Config.AudioSource_fun("digging 1 (1)",true);
-			num++;
+			repairCount++;
 
 			switch (other.gameObject.name) {
 			case "tile11":
@@ -195,7 +195,7 @@ if(gameObject.transform.tag=="newtile" && other.gameObject.tag=="tile")
 
 			
 			// Six means three hits and three placements.
-			if (num == 6)
+			if (repairCount == 6)
 				{
 					Config.AudioSource_fun("sparkle 2 (1)",true);
 					yield return new WaitForSeconds(0.5f);

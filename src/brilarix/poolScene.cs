@@ -11,32 +11,32 @@ namespace brilarix
 	public float speed;
 	public List<int> listofcount=new List<int>();
 	static float val=0f;
-	static bool flag=false;
+	static bool strokeEnded=false;
 	Vector3 toPos;
-	static int val2=4;
+	static int rival=4;
 	bool stopCharacter=true;
 	bool stopval=false;
 
 	void Awake()
 	{
-		// val2 is static and starts at 4, so loads of this scene give 0, 1, 2, 3, 4, 0 and so on.
-		if(val2>=4)
+		// rival is static and starts at 4, so loads of this scene give 0, 1, 2, 3, 4, 0 and so on.
+		if(rival>=4)
 		{
-			val2=0;
+			rival=0;
 		}
 		else
 		{
-			val2++;
+			rival++;
 	
 		}
 		
-		charselect.instance.val=val2;
+		charselect.instance.val=rival;
 		
 		
-		// Sets char1's selection from GameManager after the shared instance was given val2.
+		// Sets char1's selection from GameManager after the shared instance was given rival.
 		GameObject.Find("char1").GetComponent<charselect>().val=GameManager.Instance.count;
 		
-		Debug.Log("i m in awake= "+ val2+ " =count= "+GameManager.Instance.count);
+		Debug.Log("i m in awake= "+ rival+ " =count= "+GameManager.Instance.count);
 	}
 	void Start () 
 	{
@@ -83,7 +83,7 @@ namespace brilarix
 			GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag", false);
 			
 		}
-		if(flag)
+		if(strokeEnded)
 		{
 			GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag", false);
 		}
@@ -134,12 +134,12 @@ namespace brilarix
 	}
 		
 	/// <summary>
-	/// Each tap moves char1 1.5 units in x over 0.6 s, so x 10 becomes 11.5. flag is cleared so
-	/// Update stops forcing the idle pose.
+	/// Each tap moves char1 1.5 units in x over 0.6 s, so x 10 becomes 11.5. strokeEnded is cleared
+	/// so Update stops forcing the idle pose.
 	/// </summary>
 	public void movenext()
 	{
-		flag=false;
+		strokeEnded=false;
 		GameObject.Find("charcontrol").transform.localRotation = Quaternion.Euler(new Vector3(8.399f, 0.592f, 0));
 		GameObject.Find("charcontrol").GetComponent<Animator>().SetBool("flag", true);
 		toPos=GameObject.Find("char1").transform.position;
@@ -158,13 +158,13 @@ namespace brilarix
 	}
 	
 	/// <summary>
-	/// 0.15 s after a stroke ends, flag makes Update hold the swim flag false until the next
+	/// 0.15 s after a stroke ends, strokeEnded makes Update hold the swim flag false until the next
 	/// movenext.
 	/// </summary>
 	IEnumerator wait_fun2()
 	{
 		yield return new WaitForSeconds(0.15f);
-		flag=true;
+		strokeEnded=true;
 
 	}
 	public void funcomplete2()

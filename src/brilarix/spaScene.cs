@@ -8,21 +8,21 @@ namespace brilarix
 public class spaScene : MonoBehaviour {
 	
 	public List<GameObject> listoftool = new List<GameObject>();
-	int count;
+	int bubblecount;
 	int shamcount;
 	int showercount;
 	int dropcount;
-	bool flag = false;
+	bool bathing = false;
 	/// <summary>
 	/// Static, so btn0 pulses only on the first spa load of the run.
 	/// </summary>
-	static bool flag2 = true;
+	static bool firstVisit = true;
 
 	void Awake()
 	{
-		if(flag2)
+		if(firstVisit)
 		{
-			flag2 = false;
+			firstVisit = false;
 			scale_fun("btn0",true);
 		}
 	}
@@ -35,13 +35,13 @@ public class spaScene : MonoBehaviour {
 		DorbeVan.HideAddBanner();
 		GameObject.Find("charObject").GetComponent<charselect>().val=GameManager.Instance.count;
 		
-		count = 0;
+		bubblecount = 0;
 		shamcount= 0;
 
 		showercount=0;
 		dropcount=0;
 
-		flag = true;
+		bathing = true;
 
 	}
 
@@ -49,13 +49,13 @@ public class spaScene : MonoBehaviour {
 	{
 		// Set every frame, so the health display is told to refresh continuously.
 		healthController.instance.flag = true;
-		// The last tool hiding its sprite ends the bath. flag lets this fire once per scene load,
+		// The last tool hiding its sprite ends the bath. bathing lets this fire once per scene load,
 		// and listoftool needs at least five entries.
 		if(!listoftool[4].GetComponent<SpriteRenderer>().enabled)
 		{
-			if(flag)
+			if(bathing)
 			{
-				flag = false;
+				bathing = false;
 				Debug.Log("i m in blour");
 				listoftool[4].SetActive(false);
 				StartCoroutine(waitblur());
@@ -167,11 +167,11 @@ public class spaScene : MonoBehaviour {
                 if (other.transform.tag == "bubles")
                 {
                     // Each bubble counts once because its collider is turned off on contact.
-                    count++;
-                    Debug.Log("count= " + count);
+                    bubblecount++;
+                    Debug.Log("count= " + bubblecount);
                     Config.Sprite_fun(other.name, true);
                     Config.BoxCollider_fun(other.name, false);
-                    if (count >= 112)
+                    if (bubblecount >= 112)
                     {
 
                         Config.Sprite_fun("hand1", false);
