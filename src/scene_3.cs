@@ -16,11 +16,11 @@ public class scene_3 : MonoBehaviour {
 	public Button lever_down;
 	public GameObject black_image;
 	/// <summary>
-	/// x is true while the line is stopped at a station and that station's press has not yet been
-	/// used. a to e, and y for the first station, mark stations already stopped at so each one
+	/// atStation is true while the line is stopped at a station and that station's press has not
+	/// yet been used. station1Done to station6Done mark stations already stopped at so each one
 	/// halts the line only once.
 	/// </summary>
-	bool x,y,a,b,c,d,e;
+	bool atStation,station1Done,station2Done,station3Done,station4Done,station5Done,station6Done;
 	/// <summary>
 	/// Raised once per station stop in lever_down_pressed. lamina only handles values 1 to 6, one
 	/// per station.
@@ -44,48 +44,48 @@ public class scene_3 : MonoBehaviour {
 		// the line moves at most 1 in the longest frame the engine runs (1/3 s), so no frame skips
 		// a station.
 		if (GameObject.Find ("line").transform.position.x > -15.47) {
-			// y is set only here, together with x. Since x is also checked, later stations setting
-			// x also block this station while x is still true.
-			if (GameObject.Find ("line").transform.position.x < -14.47f && !x && !y   ) {
-				x = true;
-				y = true;
+			// station1Done is set only here, together with atStation. Since atStation is also
+			// checked, later stations setting it also block this station while it is still true.
+			if (GameObject.Find ("line").transform.position.x < -14.47f && !atStation && !station1Done   ) {
+				atStation = true;
+				station1Done = true;
 				iTween.Stop (GameObject.Find ("line"));
 				black_image.SetActive (true);
 			}
 		}
 
 		if (GameObject.Find ("line").transform.position.x > -4.2f) {
-			if (GameObject.Find ("line").transform.position.x < -3.2f && !a) {
+			if (GameObject.Find ("line").transform.position.x < -3.2f && !station2Done) {
 
-				// Setting x tells lever_down_pressed that this stop is a station stop, so the
-				// press will be enabled.
-				x = true;
-				a = true;
+				// Setting atStation tells lever_down_pressed that this stop is a station stop, so
+				// the press will be enabled.
+				atStation = true;
+				station2Done = true;
 				iTween.Stop (GameObject.Find ("line"));
 				black_image.SetActive (true);
 			}
 		}
 			   
 		if (GameObject.Find ("line").transform.position.x > 7.2f) {
-			if (GameObject.Find ("line").transform.position.x < 8.2f && !b ) {
-				x = true;
-				b = true;
+			if (GameObject.Find ("line").transform.position.x < 8.2f && !station3Done ) {
+				atStation = true;
+				station3Done = true;
 				iTween.Stop (GameObject.Find ("line"));
 				black_image.SetActive (true);
 			}
 			}
 			if (GameObject.Find ("line").transform.position.x > 19f) {
-				if (GameObject.Find ("line").transform.position.x < 20f && !c) {
-					x = true;
-					c = true;
+				if (GameObject.Find ("line").transform.position.x < 20f && !station4Done) {
+					atStation = true;
+					station4Done = true;
 					iTween.Stop (GameObject.Find ("line"));
 					black_image.SetActive (true);
 				}
 			}
 			if (GameObject.Find ("line").transform.position.x > 30.3f) {
-				if (GameObject.Find ("line").transform.position.x < 31.3f && !d) {
-					x = true;
-					d = true;
+				if (GameObject.Find ("line").transform.position.x < 31.3f && !station5Done) {
+					atStation = true;
+					station5Done = true;
 					iTween.Stop (GameObject.Find ("line"));
 					black_image.SetActive (true);
 				}
@@ -93,25 +93,25 @@ public class scene_3 : MonoBehaviour {
 			// The last station window ends at 41, before the tween's end at 43.4. The line
 			// therefore stops here before btn_in can run.
 			if (GameObject.Find ("line").transform.position.x > 40f) {
-				if (GameObject.Find ("line").transform.position.x < 41f && !e) {
-					x = true;
-					e = true;
+				if (GameObject.Find ("line").transform.position.x < 41f && !station6Done) {
+					atStation = true;
+					station6Done = true;
 					iTween.Stop (GameObject.Find ("line"));
 					black_image.SetActive (true);
 				}
 				}
 	}
 	/// <summary>
-	/// There are two outcomes. At a station (x true), the stop counts and the press is armed.
-	/// Otherwise, the line is simply paused wherever it is.
+	/// There are two outcomes. At a station (atStation true), the stop counts and the press is
+	/// armed. Otherwise, the line is simply paused wherever it is.
 	/// </summary>
 	public void lever_down_pressed(){
 		GameObject.Find ("click_4 (1)").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("conveyer-belt (1)").GetComponent<AudioSource> ().Stop();
 
-		if (x) {
+		if (atStation) {
 		
-			x = false;	
+			atStation = false;	
 			// This chooses which sheet set lamina uses. It must happen before "on" can be pressed,
 			// and on_btn_enabled delays that by 1 s.
 			count ++;

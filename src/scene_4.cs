@@ -13,7 +13,7 @@ public class scene_4 : MonoBehaviour
     public Button lever_up, lever_down;
     public GameObject black_image;
 
-    bool x, y, a, b, c, d, e;
+    bool atStation, station1Done, station2Done, station3Done, c, d, e;
 
     public int count;
     int arm_count;
@@ -32,16 +32,16 @@ void Start()
     // Update is called once per frame
     void Update()
     {
-        // Each station fires once, when the line's x is inside a window 1 wide; a, b and y latch
-        // it so the window is not hit twice while the line is stopped there.
+        // Each station fires once, when the line's x is inside a window 1 wide; the stationNDone
+        // flags latch it so the window is not hit twice while the line is stopped there.
         if (GameObject.Find("line").transform.position.x > -15.47)
         {
-            if (GameObject.Find("line").transform.position.x < -14.47 && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < -14.47 && atStation == false && station1Done == false)
             {
-                // x marks the line as halted at a station, so the next down-lever press counts a
-                // stop instead of only pausing.
-                x = true;
-                y = true;
+                // atStation marks the line as halted at a station, so the next down-lever press
+                // counts a stop instead of only pausing.
+                atStation = true;
+                station1Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
@@ -50,20 +50,20 @@ void Start()
         // frame skips this station.
         if (GameObject.Find("line").transform.position.x > -4.2)
         {
-            if (GameObject.Find("line").transform.position.x < -3.2 && a == false )
+            if (GameObject.Find("line").transform.position.x < -3.2 && station2Done == false )
             {
-                x = true;
-                a = true;
+                atStation = true;
+                station2Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
         }
         if (GameObject.Find("line").transform.position.x > 7.2)
         {
-            if (GameObject.Find("line").transform.position.x < 8.2 && b == false )
+            if (GameObject.Find("line").transform.position.x < 8.2 && station3Done == false )
             {
-                x = true;
-                b = true;
+                atStation = true;
+                station3Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
@@ -76,9 +76,9 @@ void Start()
         GameObject.Find("click_4 (1)").GetComponent<AudioSource>().Play();
         // Only a stop at a station disables the up lever and schedules the on button a second
         // later; a press between stations just halts the line.
-        if (x)
+        if (atStation)
         {
-            x = false;
+            atStation = false;
             count++;
             lever_up.gameObject.SetActive(true);
             lever_down.gameObject.SetActive(false);

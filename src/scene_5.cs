@@ -16,7 +16,7 @@ public class scene_5 : MonoBehaviour
     public Button lever_up, lever_down;
 
     public GameObject black_image;
-    bool x, y, a, b, c,d,e;
+    bool atStation, station1Done, station2Done, station3Done, burn1Done,burn2Done,burn3Done;
     public int count, burn_count;
     // Use this for initialization
     void Start()
@@ -40,37 +40,37 @@ public class scene_5 : MonoBehaviour
     {
         if (GameObject.Find("line").transform.position.x > -15.47)
         {
-            if (GameObject.Find("line").transform.position.x < -14.47 && x == false && y == false)
+            if (GameObject.Find("line").transform.position.x < -14.47 && atStation == false && station1Done == false)
             {
-                x = true;
-                y = true;
+                atStation = true;
+                station1Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
         }
         if (GameObject.Find("line").transform.position.x > -4.2)
         {
-            if (GameObject.Find("line").transform.position.x < -3.2 && a == false )
+            if (GameObject.Find("line").transform.position.x < -3.2 && station2Done == false )
             {
-                x = true;
-                a = true;
+                atStation = true;
+                station2Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
         }
         if (GameObject.Find("line").transform.position.x > 7.2)
         {
-            if (GameObject.Find("line").transform.position.x < 8.2 && b == false )
+            if (GameObject.Find("line").transform.position.x < 8.2 && station3Done == false )
             {
-                x = true;
-                b = true;
+                atStation = true;
+                station3Done = true;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
             }
         }
 
         // burn_count picks the drop group: 1 is drops 1 to 6, 2 is 7 to 12, 3 is 13 to 18.
-        if (burn_count == 1 && c == false)
+        if (burn_count == 1 && burn1Done == false)
         {
             for (int g = 1; g < 7; g++)
             {
@@ -78,7 +78,7 @@ public class scene_5 : MonoBehaviour
                 // at 60 fps that is about 5.3 s, and slower at lower frame rates.
                 GameObject.Find("drop" + g).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, GameObject.Find("drop" + g).GetComponent<SpriteRenderer>().color.a - 0.003f);
                 // The first drop of the group to fall under 0.05 ends the burn; the later drops in
-                // the same frame still fade once more but c stops further frames.
+                // the same frame still fade once more but burn1Done stops further frames.
                 if (GameObject.Find("drop" + g).GetComponent<SpriteRenderer>().color.a < 0.05)
                 {
                     GameObject.Find("effectsPartical").GetComponent<ParticleSystem>().Play();
@@ -86,7 +86,7 @@ public class scene_5 : MonoBehaviour
                     GameObject.Find("click_5 (1)").GetComponent<AudioSource>().Play();
                     GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
                     GameObject.Find("Hot Sizzling-SoundBible.com-403305607 (1)").GetComponent<AudioSource>().Stop();
-                    c = true;
+                    burn1Done = true;
                     rend.gameObject.SetActive(false);
                     black_image.SetActive(true);
                     // The up lever comes back only after the burn ends, as lever_down_pressed
@@ -97,7 +97,7 @@ public class scene_5 : MonoBehaviour
 
         }
 
-        if (burn_count == 2 && d == false) 
+        if (burn_count == 2 && burn2Done == false) 
         {
             for (int g = 7; g < 13; g++)
             {
@@ -109,7 +109,7 @@ public class scene_5 : MonoBehaviour
                     GameObject.Find("Spiral_02.1.2 Fairydust").GetComponent<ParticleSystem>().Play();
                     GameObject.Find("click_5 (1)").GetComponent<AudioSource>().Play();
                     GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
-                    d = true;
+                    burn2Done = true;
                     rend.gameObject.SetActive(false);
                     black_image.SetActive(true);
                     lever_up.GetComponent<Button>().enabled = true;
@@ -117,7 +117,7 @@ public class scene_5 : MonoBehaviour
             }
         }
 
-        if (burn_count == 3 && e == false)
+        if (burn_count == 3 && burn3Done == false)
 
         {
 
@@ -131,7 +131,7 @@ public class scene_5 : MonoBehaviour
                     GameObject.Find("Spiral_02.1.2 Fairydust").GetComponent<ParticleSystem>().Play();
                     GameObject.Find("click_5 (1)").GetComponent<AudioSource>().Play();
                     GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
-                    e = true;
+                    burn3Done = true;
                     rend.gameObject.SetActive(false);
                     black_image.SetActive(true);
                     lever_up.GetComponent<Button>().enabled = true;
@@ -150,9 +150,9 @@ public class scene_5 : MonoBehaviour
     {
         GameObject.Find("click_4 (1)").GetComponent<AudioSource>().Play();
         GameObject.Find("conveyer-belt (1)").GetComponent<AudioSource>().Stop();
-        if (x)
+        if (atStation)
         {
-            x = false;
+            atStation = false;
 
             count++;
 

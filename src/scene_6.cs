@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public class scene_6 : MonoBehaviour
 {
-    bool x, y, a, b, c, d, e;
+    bool atStation, station1Done, station2Done, station3Done, station4Done, station5Done, station6Done;
     public Button lever_up, lever_down;
     public GameObject black_image, corn_anim;
     public int count;
@@ -26,12 +26,12 @@ public class scene_6 : MonoBehaviour
         // longest frame the engine runs (1/3 s), and no cob passes without stopping.
         if (GameObject.Find("line").transform.position.x > -15.47)
         {
-            // The first window also checks y, which is never cleared, so this stop can fire only
-            // once, like the others with their own flags.
-            if (GameObject.Find("line").transform.position.x < -14.47f && x == false && y == false)
+            // The first window also checks station1Done, which is never cleared, so this stop can
+            // fire only once, like the others with their own flags.
+            if (GameObject.Find("line").transform.position.x < -14.47f && atStation == false && station1Done == false)
             {
-                x = true;
-                y = true;
+                atStation = true;
+                station1Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -39,13 +39,13 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > -7.6f) 
         {
-            if (GameObject.Find("line").transform.position.x < -6.6f && a == false)
+            if (GameObject.Find("line").transform.position.x < -6.6f && station2Done == false)
             {
-                // x marks that the belt stopped at a cob, which lever_down_pressed uses to pick
-                // the machine path. count advances once per stop and picks corn_1 to corn_6 in
+                // atStation marks that the belt stopped at a cob, which lever_down_pressed uses to
+                // pick the machine path. count advances once per stop and picks corn_1 to corn_6 in
                 // lamina.
-                x = true;
-                a = true;
+                atStation = true;
+                station2Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -53,10 +53,10 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > 2.26f)
         {
-            if (GameObject.Find("line").transform.position.x < 3.26f && b == false)
+            if (GameObject.Find("line").transform.position.x < 3.26f && station3Done == false)
             {
-                x = true;
-                b = true;
+                atStation = true;
+                station3Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -64,10 +64,10 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > 12.40f)
         {
-            if (GameObject.Find("line").transform.position.x < 13.40f && c == false)
+            if (GameObject.Find("line").transform.position.x < 13.40f && station4Done == false)
             {
-                x = true;
-                c = true;
+                atStation = true;
+                station4Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -75,10 +75,10 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > 22.23f)
         {
-            if (GameObject.Find("line").transform.position.x < 23.23f && d == false)
+            if (GameObject.Find("line").transform.position.x < 23.23f && station5Done == false)
             {
-                x = true;
-                d = true;
+                atStation = true;
+                station5Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -86,10 +86,10 @@ public class scene_6 : MonoBehaviour
         }
         if (GameObject.Find("line").transform.position.x > 31.8f)
         {
-            if (GameObject.Find("line").transform.position.x < 32.8f && e == false)
+            if (GameObject.Find("line").transform.position.x < 32.8f && station6Done == false)
             {
-                x = true;
-                e = true;
+                atStation = true;
+                station6Done = true;
                 count = count + 1;
                 iTween.Stop(GameObject.Find("line"));
                 black_image.SetActive(true);
@@ -97,16 +97,16 @@ public class scene_6 : MonoBehaviour
         }
     }
     /// <summary>
-    /// The belt can be stopped either at a cob (x set by Update) or anywhere between cobs. Only the
-    /// first case hands control to the machine.
+    /// The belt can be stopped either at a cob (atStation set by Update) or anywhere between cobs.
+    /// Only the first case hands control to the machine.
     /// </summary>
     public void lever_down_pressed()
     {
         GameObject.Find("conveyer-belt (1)").GetComponent<AudioSource>().Stop();
         GameObject.Find("click_4 (1)").GetComponent<AudioSource>().Play();
-        if (x == true)
+        if (atStation == true)
         {
-            x = false;
+            atStation = false;
             lever_up.gameObject.SetActive(true);
             lever_down.gameObject.SetActive(false);
             black_image.SetActive(false);
@@ -126,8 +126,8 @@ public class scene_6 : MonoBehaviour
         {
             lever_up.gameObject.SetActive(true);
             lever_down.gameObject.SetActive(false);
-            // A stop between cobs only halts the tween; x stays false, so the machine is not
-            // offered.
+            // A stop between cobs only halts the tween; atStation stays false, so the machine is
+            // not offered.
             iTween.Stop(GameObject.Find("line"));
             for (int i = 1; i < 19; i++)
             {

@@ -17,10 +17,11 @@ public class scene_8 : MonoBehaviour {
 	public Button stamp_2_down;
 	public GameObject black_image;
 	/// <summary>
-	/// x marks a stop at a station that still needs stamping; y and a make each station window fire
-	/// only once; d makes the first-round check run once.
+	/// atStation marks a stop at a station that still needs stamping; station1Done and station2Done
+	/// make each station window fire only once; firstRoundDone makes the first-round check run
+	/// once.
 	/// </summary>
-	bool x,y,a,b,c,d,e;
+	bool atStation,station1Done,station2Done,b,c,firstRoundDone,e;
 	public int count_1;
 	public int count_2;
 	public GameObject hand_1;
@@ -43,24 +44,24 @@ public class scene_8 : MonoBehaviour {
 		// The belt moves at speed 3, so the 3.16 to 4.16 window holds even a 1/3 s frame's travel;
 		// the flags stop it re-triggering once halted inside it.
 		if (GameObject.Find ("line").transform.position.x > 3.16) {
-			if (GameObject.Find ("line").transform.position.x < 4.16f && !x && !y) {
-				x = true;
-				y = true;
+			if (GameObject.Find ("line").transform.position.x < 4.16f && !atStation && !station1Done) {
+				atStation = true;
+				station1Done = true;
 				iTween.Stop (GameObject.Find ("line"));
 				black_image.SetActive (true);
 			}
 		}
 		if (GameObject.Find ("line").transform.position.x > 10.8f) {
-			if (GameObject.Find ("line").transform.position.x < 11.8f && !a) {
-				x = true;
-				a = true;
+			if (GameObject.Find ("line").transform.position.x < 11.8f && !station2Done) {
+				atStation = true;
+				station2Done = true;
 				iTween.Stop (GameObject.Find ("line"));
 				black_image.SetActive (true);
 			}
 		}
 		// Both stamps must be pressed once before the lever is re-enabled for the second run.
-		if (count_1 == 1 && count_2 == 1 && !d) {
-			d = true;
+		if (count_1 == 1 && count_2 == 1 && !firstRoundDone) {
+			firstRoundDone = true;
 			black_image.SetActive (true);
 			lever_up.GetComponent<Button> ().enabled = true;
 		}
@@ -77,10 +78,11 @@ public class scene_8 : MonoBehaviour {
 	{
 		GameObject.Find ("conveyer-belt (1)").GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("click_4 (1)").GetComponent<AudioSource> ().Play ();
-        // x is true only after Update halted the belt at a station, so this branch moves the cups
-        // under the stamps and shows the hands; otherwise the lever simply pauses the belt.
-        if (x) {
-			x = false;
+        // atStation is true only after Update halted the belt at a station, so this branch moves
+        // the cups under the stamps and shows the hands; otherwise the lever simply pauses the
+        // belt.
+        if (atStation) {
+			atStation = false;
             lever_up.gameObject.SetActive(true);
             lever_down.gameObject.SetActive(false);
             black_image.SetActive(false);
