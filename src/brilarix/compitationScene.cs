@@ -273,7 +273,7 @@ namespace brilarix{
 					}else{
 						Config.Particle_fun("glow1",false);
 						Config.Particle_fun("glow3",true);
-						// The rival is recorded by its character index rival.
+						// The rival is recorded by its character index, rival.
 						GameManager.Instance.listofcount.Add(rival);
 						count++;
 					}
